@@ -45,11 +45,8 @@ namespace MimeVel
         [return: MarshalAs(UnmanagedType.I1)]
         protected static extern bool DLL_SetLight(int port, int value);
 
-        /// <summary>
-        /// Unlike the other imports this one has no I1 return marshalling, so its bool is
-        /// marshalled as the default four-byte Windows BOOL.
-        /// </summary>
         [DllImport(dllfilename, EntryPoint = "CloseLight", CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.I1)]
         protected static extern bool DLL_CloseLight(int port);
 
 

@@ -62,8 +62,7 @@ bool SetLight(int port, int value)
     return true;
 }
 
-/* The import reads a four-byte BOOL here, so this one returns int. */
-int CloseLight(int port)
+bool CloseLight(int port)
 {
     return SetLight(port, 0);
 }
