@@ -8,7 +8,6 @@
 
 static bool opened;
 static int outputs[PORTS];
-static int lamps[LAMPS];
 
 bool OpenDevice(const char *com, int baudRate)
 {
@@ -57,7 +56,6 @@ bool SetAllOutputSignal(int *ports, int *values, int len)
 bool SetLight(int port, int value)
 {
     if (!opened || port < 0 || port >= LAMPS) return false;
-    lamps[port] = value;
     fprintf(stderr, "lamp %d: %d\n", port, value);
     return true;
 }
